@@ -33,9 +33,9 @@ namespace WSPELLLib
         void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            // The 16 bytes are the GUID of the outgoing event interface. It must match what the
-            // component exposes, or no connection point is found.
-            System.Guid g = new System.Guid(new byte[] { 194, 56, 83, 36, 163, 188, 44, 74, 167, 183, 83, 52, 89, 153, 168, 232 });
+            // The GUID of the outgoing event interface. It must match what the component exposes,
+            // or no connection point is found.
+            System.Guid g = typeof(_DWSpellEvents).GUID;
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
             m_ConnectionPoint = pCP;
             // A fresh list is created here, so the helper list and the connection point are always
