@@ -17,12 +17,12 @@ namespace WSPELLLib
         /// the first add and after the last remove. Remove methods treat null as "nothing
         /// registered".
         /// </summary>
-        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private ArrayList m_aEventSinkHelpers;
         /// <summary>
         /// Null means no handler is connected. Every add checks this field to decide whether Init
         /// must run first.
         /// </summary>
-        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        private IConnectionPoint m_ConnectionPoint;
 
         /// <summary>
         /// Runs lazily from the first add, and again from any add after the last remove released
@@ -32,7 +32,7 @@ namespace WSPELLLib
         /// </summary>
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+            IConnectionPoint pCP = null;
             // The GUID of the outgoing event interface. It must match what the component exposes,
             // or no connection point is found.
             System.Guid g = typeof(_DWSpellEvents).GUID;
